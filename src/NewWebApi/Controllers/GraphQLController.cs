@@ -1,0 +1,34 @@
+using GraphQL;
+using GraphQL.Types;
+using Microsoft.AspNetCore.Http;
+using Microsoft.AspNetCore.Mvc;
+using NewWebApi.GraphQLStruct;
+using NewWebApi.Schema;
+using System;
+using System.Threading.Tasks;
+
+namespace NewWebApi.Controllers
+{
+    public class GraphQLController : Controller
+    {
+        [Route("graphql")]
+        [HttpPost]
+        public async Task<IActionResult> GraphQL([FromBody] GraphQLQuery query)
+        {
+            var schema = new MySchema();
+            var executer = await new DocumentExecuter().ExecuteAsync(option =>
+            {
+                option.Schema = schema.Schema;
+                option.Query = query.Query;
+                option.OperationName = query.OperationName;
+                option.Inputs = query.Variables.ToInputs();
+            });
+
+            if (executer.Errors?.Count > 0)
+            {
+                return BadRequest();
+            }
+            return Ok(executer);
+        }        
+    }
+}
