@@ -1,4 +1,5 @@
 using GraphQL;
+using GraphQL.NewtonsoftJson;
 using GraphQL.Types;
 using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.Mvc;
@@ -21,7 +22,7 @@ namespace NewWebApi.Controllers
                 option.Schema = schema.Schema;
                 option.Query = query.Query;
                 option.OperationName = query.OperationName;
-                option.Inputs = query.Variables.ToInputs();
+                option.Variables = new GraphQLSerializer().ReadNode<Inputs>(query.Variables);
             });
 
             if (executer.Errors?.Count > 0)

@@ -1,0 +1,57 @@
+using System.Linq;
+using System.Net;
+using System.Net.Http;
+using System.Threading.Tasks;
+using Microsoft.AspNetCore.TestHost;
+using Newtonsoft.Json.Linq;
+using Xunit;
+
+namespace NewWebApi.Tests
+{
+    public class ApiTests
+    {
+        private readonly HttpClient client = new TestServer(Program.CreateWebHostBuilder(new string[0])).CreateClient();
+
+        private async Task<JToken> Get(string path)
+        {
+            var response = await client.GetAsync(path);
+            response.EnsureSuccessStatusCode();
+            return JToken.Parse(await response.Content.ReadAsStringAsync());
+        }
+
+        [Fact]
+        public async Task RestBooks()
+        {
+            var books = await Get("/books");
+            Assert.Equal(new[] { "The Old Man and the Sea", "In Our Time", "Oliver Twist", "David Copperfield" }, books.Select(b => (string)b["title"]));
+            var book = await Get("/book/1");
+            Assert.Equal("The Old Man and the Sea", (string)book["title"]);
+            Assert.Equal("Hemingway", (string)book["author"]["lastName"]);
+        }
+
+        [Fact]
+        public async Task RestAuthors()
+        {
+            var authors = await Get("/authors");
+            Assert.Equal(new[] { "Hemingway", "Dickens" }, authors.Select(a => (string)a["lastName"]));
+            var author = await Get("/author/2");
+            Assert.Equal("Dickens", (string)author["lastName"]);
+            Assert.Equal(new[] { "Oliver Twist", "David Copperfield" }, author["books"].Select(b => (string)b["title"]));
+        }
+
+        [Fact]
+        public async Task UnknownIdIsNotFound()
+        {
+            Assert.Equal(HttpStatusCode.NotFound, (await client.GetAsync("/book/99")).StatusCode);
+            Assert.Equal(HttpStatusCode.NotFound, (await client.GetAsync("/author/99")).StatusCode);
+        }
+
+        [Fact]
+        public async Task GraphiQlPage()
+        {
+            var response = await client.GetAsync("/graphql");
+            Assert.Equal("text/html", response.Content.Headers.ContentType.MediaType);
+            Assert.Contains("graphiql", await response.Content.ReadAsStringAsync());
+        }
+    }
+}
