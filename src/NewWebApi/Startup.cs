@@ -1,4 +1,5 @@
 using GraphiQl;
+using GraphQL.NewtonsoftJson;
 using Microsoft.AspNetCore.Builder;
 using Microsoft.AspNetCore.Hosting;
 using Microsoft.AspNetCore.Http;
@@ -25,6 +26,7 @@ namespace NewWebApi
             .AddNewtonsoftJson(options=>
                 {
                     options.SerializerSettings.ReferenceLoopHandling = ReferenceLoopHandling.Ignore;
+                    options.SerializerSettings.Converters.Add(new ExecutionResultJsonConverter());
                 })
             ;
         }

@@ -1,6 +1,7 @@
 using System.Linq;
 using System.Net;
 using System.Net.Http;
+using System.Text;
 using System.Threading.Tasks;
 using Microsoft.AspNetCore.TestHost;
 using Newtonsoft.Json.Linq;
@@ -17,6 +18,18 @@ namespace NewWebApi.Tests
             var response = await client.GetAsync(path);
             response.EnsureSuccessStatusCode();
             return JToken.Parse(await response.Content.ReadAsStringAsync());
+        }
+
+        private Task<HttpResponseMessage> Post(object body)
+        {
+            return client.PostAsync("/graphql", new StringContent(JToken.FromObject(body).ToString(), Encoding.UTF8, "application/json"));
+        }
+
+        private async Task<JToken> PostData(string query)
+        {
+            var response = await Post(new { query });
+            response.EnsureSuccessStatusCode();
+            return JToken.Parse(await response.Content.ReadAsStringAsync())["data"];
         }
 
         [Fact]
@@ -52,6 +65,30 @@ namespace NewWebApi.Tests
             var response = await client.GetAsync("/graphql");
             Assert.Equal("text/html", response.Content.Headers.ContentType.MediaType);
             Assert.Contains("graphiql", await response.Content.ReadAsStringAsync());
+        }
+
+        [Fact]
+        public async Task GraphQLQuery()
+        {
+            var response = await Post(new { query = "query B($id: ID){ book(id: $id) { title author { lastName } } }", operationName = "B", variables = new { id = 3 } });
+            Assert.Equal(@"{""data"":{""book"":{""title"":""Oliver Twist"",""author"":{""lastName"":""Dickens""}}}}", await response.Content.ReadAsStringAsync());
+        }
+
+        [Fact]
+        public async Task GraphQLMutations()
+        {
+            var authors = (await PostData("mutation { addAuthor(id: 3, firstName: \"Leo\", lastName: \"Tolstoy\") { lastName } }"))["addAuthor"];
+            Assert.Equal(new[] { "Hemingway", "Dickens", "Tolstoy" }, authors.Select(a => (string)a["lastName"]));
+            var books = (await PostData("mutation { addBook(id: 5, title: \"War and Peace\", published: \"1869-01-01\") { title published } }"))["addBook"];
+            Assert.Equal(5, books.Count());
+            Assert.Equal("War and Peace", (string)books.Last()["title"]);
+            Assert.Equal("1869-01-01", (string)books.Last()["published"]);
+        }
+
+        [Fact]
+        public async Task GraphQLErrorIsBadRequest()
+        {
+            Assert.Equal(HttpStatusCode.BadRequest, (await Post(new { query = "{ nope }" })).StatusCode);
         }
     }
 }
