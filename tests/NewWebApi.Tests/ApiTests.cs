@@ -36,7 +36,7 @@ namespace NewWebApi.Tests
         public async Task RestBooks()
         {
             var books = await Get("/books");
-            Assert.Equal(new[] { "The Old Man and the Sea", "In Our Time", "Oliver Twist", "David Copperfield" }, books.Select(b => (string)b["title"]));
+            Assert.Equal(new[] { "The Old Man and the Sea", "In Our Time", "Oliver Twist", "David Copperfield" }, books.Select(b => (string)b["title"]).Take(4));
             var book = await Get("/book/1");
             Assert.Equal("The Old Man and the Sea", (string)book["title"]);
             Assert.Equal("Hemingway", (string)book["author"]["lastName"]);
@@ -46,7 +46,7 @@ namespace NewWebApi.Tests
         public async Task RestAuthors()
         {
             var authors = await Get("/authors");
-            Assert.Equal(new[] { "Hemingway", "Dickens" }, authors.Select(a => (string)a["lastName"]));
+            Assert.Equal(new[] { "Hemingway", "Dickens" }, authors.Select(a => (string)a["lastName"]).Take(2));
             var author = await Get("/author/2");
             Assert.Equal("Dickens", (string)author["lastName"]);
             Assert.Equal(new[] { "Oliver Twist", "David Copperfield" }, author["books"].Select(b => (string)b["title"]));
@@ -83,6 +83,10 @@ namespace NewWebApi.Tests
             Assert.Equal(5, books.Count());
             Assert.Equal("War and Peace", (string)books.Last()["title"]);
             Assert.Equal("1869-01-01", (string)books.Last()["published"]);
+            var data = await PostData("{ authors { lastName } books { title } }");
+            Assert.Equal("Tolstoy", (string)data["authors"].Last()["lastName"]);
+            Assert.Equal("War and Peace", (string)data["books"].Last()["title"]);
+            Assert.Equal("Tolstoy", (string)(await Get("/author/3"))["lastName"]);
         }
 
         [Fact]

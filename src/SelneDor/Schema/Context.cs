@@ -6,6 +6,8 @@ namespace NewWebApi.Schema
 {
     public class Context
     {
+        public static readonly Context Current = new Context();
+
         public readonly List<Author> Authors = new List<Author>();
         public readonly List<Book> Books = new List<Book>();
 

@@ -12,7 +12,7 @@ namespace NewWebApi.Schema
         private Context context { get; set; }
         public Mutation()
         {
-            context = new Context();
+            context = Context.Current;
         }
 
         [GraphQLMetadata("addAuthor")]

@@ -12,7 +12,7 @@ namespace NewWebApi.Schema
         private Context context { get; set; }
         public Query()
         {
-            context = new Context();
+            context = Context.Current;
         }
 
         [GraphQLMetadata("books")]
