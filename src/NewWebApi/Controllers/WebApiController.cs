@@ -16,7 +16,7 @@ namespace NewWebApi.Controllers
         [HttpGet]
         public ActionResult GetBook(int id)
         {
-            var book = query.GeBook(id);
+            var book = query.GetBook(id);
             if (book == null)
             {
                 return NotFound();
@@ -28,7 +28,7 @@ namespace NewWebApi.Controllers
         [HttpGet]
         public ActionResult GetBooks()
         {
-            var books = query.GeBooks();
+            var books = query.GetBooks();
             if (books == null)
             {
                 return NotFound();
@@ -40,7 +40,7 @@ namespace NewWebApi.Controllers
         [HttpGet]
         public ActionResult GetAuthor(int id)
         {
-            var author = query.GeAuthor(id);
+            var author = query.GetAuthor(id);
             if (author == null)
             {
                 return NotFound();
@@ -52,7 +52,7 @@ namespace NewWebApi.Controllers
         [HttpGet]
         public ActionResult GetAuthors()
         {
-            var authors = query.GeAuthors();
+            var authors = query.GetAuthors();
             if (authors == null)
             {
                 return NotFound();

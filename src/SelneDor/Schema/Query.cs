@@ -16,25 +16,25 @@ namespace NewWebApi.Schema
         }
 
         [GraphQLMetadata("books")]
-        public List<Book> GeBooks()
+        public List<Book> GetBooks()
         {
             return context.Books;
         }
 
         [GraphQLMetadata("book")]
-        public Book GeBook(int id)
+        public Book GetBook(int id)
         {
             return context.Books.Where(x=>x.Id == id).FirstOrDefault();
         }
 
         [GraphQLMetadata("authors")]
-        public List<Author> GeAuthors()
+        public List<Author> GetAuthors()
         {
             return context.Authors;
         }
 
         [GraphQLMetadata("author")]
-        public Author GeAuthor(int id)
+        public Author GetAuthor(int id)
         {
             return context.Authors.Where(x=>x.Id == id).FirstOrDefault();
         }
