@@ -17,7 +17,7 @@ namespace NewWebApi.Controllers
         public async Task<IActionResult> GraphQL([FromBody] GraphQLQuery query)
         {
             var schema = new MySchema();
-            var executer = await new DocumentExecuter().ExecuteAsync(option =>
+            var result = await new DocumentExecuter().ExecuteAsync(option =>
             {
                 option.Schema = schema.Schema;
                 option.Query = query.Query;
@@ -25,11 +25,11 @@ namespace NewWebApi.Controllers
                 option.Variables = new GraphQLSerializer().ReadNode<Inputs>(query.Variables);
             });
 
-            if (executer.Errors?.Count > 0)
+            if (result.Errors?.Count > 0)
             {
                 return BadRequest();
             }
-            return Ok(executer);
+            return Ok(result);
         }        
     }
 }
